@@ -283,6 +283,7 @@ namespace IVCustomInstall
 			this.chkAppCtrl.TabIndex = 12;
 			this.chkAppCtrl.Text = "Control";
 			this.chkAppCtrl.UseVisualStyleBackColor = true;
+			this.chkAppCtrl.CheckedChanged += new System.EventHandler(this.chkAppCtrl_CheckedChanged);
 			// 
 			// IVCombinationSetup
 			// 
@@ -651,6 +652,11 @@ namespace IVCustomInstall
 
 		#endregion
 
+
+		private void chkAppCtrl_CheckedChanged(object sender, System.EventArgs e)
+		{
+			ToggleTestButton();
+		}
 
 		private void chkAppAlt_CheckedChanged(object sender, System.EventArgs e)
 		{
