@@ -483,12 +483,12 @@ namespace AlleZa
                     {
                         _Combination.HotKeyDown = true;
 
-                        // Ctrl, Alt and Shift must each match the combination exactly, so holding
-                        // a modifier the combination does not use blocks the match. The Win key
-                        // state is tracked but not compared here.
+                        // Ctrl, Alt, Shift and Win must each match the combination exactly, so
+                        // holding a modifier the combination does not use blocks the match.
                         if (_Combination.HotKeyDown == true && _Combination.UsesCtrlKey == _Combination.ControlKeyDown &&
                             _Combination.UsesAltKey == _Combination.AltKeyDown &&
-                            _Combination.UsesShiftKey == _Combination.ShiftKeyDown)
+                            _Combination.UsesShiftKey == _Combination.ShiftKeyDown &&
+                            _Combination.UsesWinKey == _Combination.WinKeyDown)
                         {
                             _Combination.Reset();
 
