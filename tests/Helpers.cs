@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using IVRuntime;
@@ -37,7 +38,7 @@ namespace AlleZa.Tests
 
         private void Tick(object sender, EventArgs e)
         {
-            foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (!f.Modal || !f.Visible || !_handled.Add(f)) continue;
                 string name = f.GetType().Name;
@@ -62,11 +63,6 @@ namespace AlleZa.Tests
 
     internal static class Ext
     {
-        public static IEnumerable<Form> Cast(this FormCollection forms)
-        {
-            foreach (Form f in forms) yield return f;
-        }
-
         public static T Get<T>(this object o, string member)
         {
             Type t = o.GetType();

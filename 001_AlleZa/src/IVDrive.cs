@@ -12,10 +12,6 @@ namespace AlleZa
     {
         private SolFSStorage _storage;
 
-        public IVDrive()
-        {
-        }
-
         public bool Initialized
         {
             get { return _storage != null; }
