@@ -74,11 +74,16 @@ namespace SolFSDrv
         public SolFSStorage(string fileName, string password, bool readOnly)
         {
             FileStream fs = new FileStream(fileName, FileMode.Open, readOnly ? FileAccess.Read : FileAccess.ReadWrite, FileShare.Read);
-            if (!PasswordMatches(fs, password))
+            bool opened = false;
+            try
             {
-                fs.Dispose();
-                throw new UnauthorizedAccessException("Wrong password for " + fileName);
+                opened = PasswordMatches(fs, password);
             }
+            finally
+            {
+                if (!opened) fs.Dispose();
+            }
+            if (!opened) throw new UnauthorizedAccessException("Wrong password for " + fileName);
             _file = fs;
         }
 
