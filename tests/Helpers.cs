@@ -102,6 +102,15 @@ namespace AlleZa.Tests
         public string Config { get { return Path.Combine(Dir, "IVCfg.bin"); } }
         public string Vault { get { return Path.Combine(Dir, "test.ivs"); } }
 
+        /// <summary>The program's settings for this folder, read or first written by frmIVMain itself.</summary>
+        public frmIVMain ProgramDefaults()
+        {
+            frmIVMain frm = new frmIVMain();
+            frm.ConfigFile = Config;
+            frm.Call("Get_Program_Defaults");
+            return frm;
+        }
+
         public static DataSet Read(string file)
         {
             EncryptedConfig c = new EncryptedConfig();

@@ -51,9 +51,7 @@ namespace AlleZa.Tests
                 Assert.Equal("FileName=|DriveLetter=|CleanShutdown=true|EULA=", string.Join("|",
                     defaults.Select().Select(r => r["Default"] + "=" + r["Value"])));
 
-                frmIVMain program = new frmIVMain();
-                program.ConfigFile = box.Config;
-                program.Call("Get_Program_Defaults");
+                frmIVMain program = box.ProgramDefaults();
                 Assert.True(program.Combination.Configured);
                 Assert.True(program.Combination.UsesCtrlKey && program.Combination.UsesShiftKey);
                 Assert.Equal(Keys.J, program.Combination.HotKey);

@@ -25,9 +25,7 @@ namespace AlleZa.Tests
                 drive.Close();
             }
 
-            frmIVMain setup = new frmIVMain();
-            setup.ConfigFile = box.Config;
-            setup.Call("Get_Program_Defaults");
+            frmIVMain setup = box.ProgramDefaults();
             setup.Combination.UsesCtrlKey = true;
             setup.Combination.UsesAltKey = true;
             setup.Combination.UsesWinKey = winKey;
@@ -90,9 +88,7 @@ namespace AlleZa.Tests
             using (Sandbox box = new Sandbox())
             using (Dialogs dialogs = new Dialogs())
             {
-                frmIVMain setup = new frmIVMain();
-                setup.ConfigFile = box.Config;
-                setup.Call("Get_Program_Defaults");
+                frmIVMain setup = box.ProgramDefaults();
 
                 IVCombinationSetup dlg = new IVCombinationSetup();
                 dlg.ConfigFile = box.Config;

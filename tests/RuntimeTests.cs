@@ -93,9 +93,7 @@ namespace AlleZa.Tests
         {
             using (Sandbox box = new Sandbox())
             {
-                frmIVMain setup = new frmIVMain();
-                setup.ConfigFile = box.Config;
-                setup.Call("Get_Program_Defaults");
+                frmIVMain setup = box.ProgramDefaults();
                 setup.Dispose();
 
                 CustomUserHotkey k = new CustomUserHotkey();
