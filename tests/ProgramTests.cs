@@ -111,16 +111,29 @@ namespace AlleZa.Tests
                     dlg.MyKeyUp(null, new KeyEventArgs(Keys.K));
                     dlg.MyKeyUp(null, new KeyEventArgs(Keys.LShiftKey));
                     dlg.MyKeyDown(null, new KeyEventArgs(Keys.K));
+                    // A change after a passed test needs a test of its own.
+                    f.Get<ComboBox>("cboAppKey").SelectedItem = "L";
+                    Assert.False(f.Get<Button>("btnOK").Enabled);
+                    test.PerformClick();
+                    foreach (Keys k in new[] { Keys.LControlKey, Keys.LMenu, Keys.L }) dlg.MyKeyDown(null, new KeyEventArgs(k));
 
                     f.Get<Button>("btnOK").PerformClick();
                 });
 
                 Assert.Equal(DialogResult.OK, dlg.ShowDialog());
-                Assert.Equal(new[] { "IVCombinationSetup", "Key Combination Test Complete." }, dialogs.Seen.ToArray());
+                Assert.Equal(new[] { "IVCombinationSetup", "Key Combination Test Complete.", "Key Combination Test Complete." },
+                    dialogs.Seen.ToArray());
 
                 DataRow row = Sandbox.Read(box.Config).Tables["Combinations"].Rows[0];
-                Assert.Equal("True|True|False|False|75|True", string.Join("|", row["UsesControlKey"], row["UsesAltKey"],
+                Assert.Equal("True|True|False|False|76|True", string.Join("|", row["UsesControlKey"], row["UsesAltKey"],
                     row["UsesShiftKey"], row["UsesWinKey"], row["HotKey"], row["Enabled"]));
+
+                // Closed by its close box mid-test, the dialog stops the hook it started.
+                IVCombinationSetup closed = new IVCombinationSetup();
+                closed.Combination = dlg.Combination;
+                dialogs.On("IVCombinationSetup", f => { f.Get<Button>("btnTestCombination").PerformClick(); f.Close(); });
+                closed.ShowDialog();
+                Assert.Null(closed.Get<object>("_testActHook"));
                 setup.Dispose();
             }
         }

@@ -225,6 +225,7 @@ namespace AlleZa
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "AlleZa";
             this.Load += new System.EventHandler(this.IVCombinationSetup_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.IVCombinationSetup_FormClosed);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             this.panel2.ResumeLayout(false);

@@ -100,6 +100,19 @@ namespace AlleZa
         }
 
         /// <summary>
+        /// The title bar's close box does not go through Cancel, so a running test's hook is
+        /// stopped here as well.
+        /// </summary>
+        private void IVCombinationSetup_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (_testActHook != null)
+            {
+                this.Stop_KeyHook();
+                _testActHook = null;
+            }
+        }
+
+        /// <summary>
         /// OK starts disabled and is enabled only by a successful test, so only a tested
         /// combination reaches the save.
         /// </summary>
@@ -400,8 +413,8 @@ namespace AlleZa
                     this.Stop_KeyHook();
                     _testActHook = null;
                     btnTestCombination.Text = "Test";
-                    btnOK.Enabled = false;
                 }
+                btnOK.Enabled = false;
                 short numKeyCount = 0;
                 if (chkAppCtrl.Checked)
                 {

@@ -743,6 +743,9 @@ namespace AlleZa
                         {
                             return true;
                         }
+
+                        // Opened but not mounted: closed so the next attempt starts over.
+                        IVD.Close();
                     }
                     else
                     {
@@ -896,9 +899,9 @@ namespace AlleZa
                     }
                 }
 
-                // Returns true even when the letter was found in use. It returns false only when
-                // an exception was thrown.
-                return true;
+                // Returns false when no letter is left: none free from E through Y, or an in-use
+                // letter that the configuration dialog did not replace. Also false on an exception.
+                return _driveLetter != "";
             }
             catch(Exception ex)
             {
