@@ -123,18 +123,25 @@ namespace AlleZa.Tests
         }
 
         [Fact]
-        public void EveryModifierBoxOfTheInstallersFormUpdatesTheTestButton()
+        public void EveryModifierBoxOfTheInstallersFormUpdatesTheTestButtonAndUndoesAPassedTest()
         {
-            IVCustomInstall.IVCombinationSetup form = new IVCustomInstall.IVCombinationSetup();
-            form.Show();
-            Button test = form.Get<Button>("btnTestCombination");
-            form.Get<ComboBox>("cboAppKey").SelectedItem = "K";
-            form.Get<CheckBox>("chkAppAlt").Checked = true;
-            form.Get<CheckBox>("chkAppCtrl").Checked = true;
-            Assert.True(test.Enabled);
-            form.Get<CheckBox>("chkAppCtrl").Checked = false;
-            Assert.False(test.Enabled);
-            form.Dispose();
+            using (new Dialogs())
+            {
+                IVCustomInstall.IVCombinationSetup form = new IVCustomInstall.IVCombinationSetup();
+                form.Show();
+                Button test = form.Get<Button>("btnTestCombination");
+                form.Get<ComboBox>("cboAppKey").SelectedItem = "K";
+                form.Get<CheckBox>("chkAppAlt").Checked = true;
+                form.Get<CheckBox>("chkAppCtrl").Checked = true;
+                Assert.True(test.Enabled);
+                test.PerformClick();
+                foreach (Keys k in new[] { Keys.LControlKey, Keys.LMenu, Keys.K }) form.MyKeyDown(null, new KeyEventArgs(k));
+                Assert.True(form.Get<Button>("btnOK").Enabled);
+                form.Get<CheckBox>("chkAppCtrl").Checked = false;
+                Assert.False(test.Enabled);
+                Assert.False(form.Get<Button>("btnOK").Enabled);
+                form.Dispose();
+            }
         }
     }
 }

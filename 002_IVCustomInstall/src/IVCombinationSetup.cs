@@ -309,6 +309,7 @@ namespace IVCustomInstall
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "AlleZa";
 			this.Load += new System.EventHandler(this.IVCombinationSetup_Load);
+			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.IVCombinationSetup_FormClosed);
 			this.panel1.ResumeLayout(false);
 			this.panel1.PerformLayout();
 			this.panel2.ResumeLayout(false);
@@ -361,6 +362,20 @@ namespace IVCustomInstall
 			}
 
 			this.DialogResult = DialogResult.Cancel;
+		}
+
+		/// <summary>
+		/// The window's close box does not go through Cancel, so a running test's hook is stopped
+		/// here as well.
+		/// </summary>
+		private void IVCombinationSetup_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
+		{
+			if(this._testActHook != null)
+			{
+				this.Stop_KeyHook();
+
+				this._testActHook = null;
+			}
 		}
 
 		/// <summary>
@@ -692,8 +707,9 @@ namespace IVCustomInstall
 					this._testActHook = null;
 
 					this.btnTestCombination.Text = "Test";
-					this.btnOK.Enabled = false;
 				}
+
+				this.btnOK.Enabled = false;
 
 				short CheckedCount = 0;
 

@@ -121,6 +121,7 @@ namespace IVCustomInstall
 				// must be shown in message after everything else in the install.
 				IVSetup_Congrats Congrats = new IVSetup_Congrats();
 				Congrats.ShowDialog();
+				Congrats.Dispose();
 			}
 			catch(Exception err)
 			{
@@ -397,8 +398,8 @@ namespace IVCustomInstall
 				// dont need them
 				string FilePath = this.Context.Parameters["DP_TargetDir"].ToString();
 
-				string Driver1	= FilePath  + "solfs.sys";
-				string Driver2	= FilePath  + "soldisk.sys";
+				string Driver1	= FilePath  + @"\solfs.sys";
+				string Driver2	= FilePath  + @"\soldisk.sys";
 
 				if(File.Exists(Driver1))
 				{
