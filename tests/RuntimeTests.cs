@@ -119,6 +119,7 @@ namespace AlleZa.Tests
             {
                 IVLicense lic = new IVLicense();
                 Assert.False(lic.Load(Sandbox.Licence));
+                Assert.False(new IVLicense().CreateDemoLicense(Path.Combine(box.Dir, "missing", "AlleZa.lic")));
                 Assert.True(lic.CreateDemoLicense(Sandbox.Licence));
 
                 IVLicense loaded = new IVLicense();

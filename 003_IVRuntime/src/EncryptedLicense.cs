@@ -32,6 +32,7 @@ namespace IVRuntime
 
 		public void Initialize(string ConfigFile)
 		{			
+			FileStream fsW = null;
 			try
 			{
 				sConfigFileName = ConfigFile;
@@ -39,7 +40,7 @@ namespace IVRuntime
 				if(File.Exists(sConfigFileName))
 				{
 					//Open the file stream
-					FileStream fsW = new FileStream(sConfigFileName, System.IO.FileMode.Open);
+					fsW = new FileStream(sConfigFileName, System.IO.FileMode.Open);
 					//Open the TripleDES crypto stream
 					TripleDESCryptoServiceProvider des = new TripleDESCryptoServiceProvider();
 					CryptoStream CSW = new CryptoStream(fsW, des.CreateDecryptor(Key, IV), System.Security.Cryptography.CryptoStreamMode.Read);
@@ -62,6 +63,8 @@ namespace IVRuntime
 			}
 			catch(Exception eX)
 			{
+				// The file is released so a later Store can write it.
+				if(fsW != null) fsW.Close();
 				Errlog.WriteErrorLog("Error With License Provider. " + eX.ToString());
 			}
 		}
@@ -73,12 +76,13 @@ namespace IVRuntime
 
 		public void Store(string ConfigFile)
 		{
+			FileStream fsW = null;
 			try
 			{				
 				sConfigFileName = ConfigFile;
 			
 				//Open the file stream
-				FileStream fsW = new FileStream(sConfigFileName, System.IO.FileMode.Create);
+				fsW = new FileStream(sConfigFileName, System.IO.FileMode.Create);
 				
 				//Open the TripleDES crypto stream
 				TripleDESCryptoServiceProvider des = new TripleDESCryptoServiceProvider();
@@ -100,7 +104,11 @@ namespace IVRuntime
 			}
 			catch(Exception eX)
 			{
+				// The file is released and the failure handed on, so no caller takes an unwritten
+				// file for a stored one.
+				if(fsW != null) fsW.Close();
 				Errlog.WriteErrorLog("Error With License Provider. " + eX.ToString());
+				throw;
 			}
 		}		
 	}	
