@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace IVRuntime
 {
 	/// <summary>
-	/// Summary description for Errlog.
+	/// Appends dated lines to AlleZa_log.txt.
 	/// </summary>
     public class Errlog
     {
@@ -18,7 +18,7 @@ namespace IVRuntime
         {
             StreamWriter sw;
             sw = new StreamWriter("AlleZa_log.txt", true);
-            sw.WriteLine(Convert.ToString(DateTime.Now.ToString()) + ": -- " + err.ToString());
+            sw.WriteLine(DateTime.Now.ToString() + ": -- " + err);
 			sw.Close();
             sw.Dispose();
             sw = null;
@@ -28,7 +28,7 @@ namespace IVRuntime
         {
             StreamWriter sw;
             sw = new StreamWriter(errfilepath + @"\AlleZa_log.txt", true);
-            sw.WriteLine(Convert.ToString(DateTime.Now.ToString()) + ": -- " + err.ToString());
+            sw.WriteLine(DateTime.Now.ToString() + ": -- " + err);
             sw.Close();
             sw.Dispose();
             sw = null;
@@ -38,7 +38,7 @@ namespace IVRuntime
 		{
 			StreamWriter sw;
 			sw = new StreamWriter(errFilePath + @"\AlleZa_log.txt", true);
-			sw.WriteLine(Convert.ToString(DateTime.Now.ToString()) + ": -- " + err.ToString());
+			sw.WriteLine(DateTime.Now.ToString() + ": -- " + err);
 			sw.Close();
 			sw.Dispose();
 			sw = null;
