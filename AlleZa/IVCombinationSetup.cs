@@ -70,10 +70,9 @@ namespace AlleZa
                 chkAppShft.Checked = _Combination.UsesShiftKey;
                 chkAppAlt.Checked = _Combination.UsesAltKey;
                 chkAppWinKey.Checked = _Combination.UsesWinKey;
-                Keys key = _Combination.HotKey;
                 // Only Keys.A to Keys.Z print as a single letter matching a combo item. Any other
                 // key, Keys.None included, matches no item.
-                cboAppKey.SelectedItem = key.ToString();
+                cboAppKey.SelectedItem = _Combination.HotKey.ToString();
                 this.BringToFront();
                 chkAppCtrl.Focus();
             }

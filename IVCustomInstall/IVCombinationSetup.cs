@@ -335,9 +335,7 @@ namespace IVCustomInstall
 
 				// Keys.ToString gives the letter name, for example "K", which matches the combo
 				// entries. Keys.None gives "None", which matches none of the A–Z entries.
-				object o = this._Combination.HotKey;
-
-				this.cboAppKey.SelectedItem = o.ToString();
+				this.cboAppKey.SelectedItem = this._Combination.HotKey.ToString();
 				this.BringToFront();
 				this.chkAppCtrl.Focus();
 			}
