@@ -19,10 +19,10 @@ namespace AlleZa
         /// <summary>
         /// Win32 ShowWindow command values passed to Program.ShowWindow and ShowWindowAsync.
         /// </summary>
-        private const int SW_HIDE = 0;
-        private const int SW_NORMAL = 1;
-        private const int SW_SHOW = 5;
-        private const int SW_MINIMIZE = 6;
+        internal const int SW_HIDE = 0;
+        internal const int SW_NORMAL = 1;
+        internal const int SW_SHOW = 5;
+        internal const int SW_MINIMIZE = 6;
 
         #endregion
 
@@ -282,7 +282,7 @@ namespace AlleZa
                     _Combination.UsesAltKey = Convert.ToBoolean(drRow["UsesAltKey"].ToString());
                     _Combination.UsesShiftKey = Convert.ToBoolean(drRow["UsesShiftKey"].ToString());
                     _Combination.UsesWinKey = Convert.ToBoolean(drRow["UsesWinKey"].ToString());
-                    // Stored as the integer value of Keys; the default 0 is Keys.None.
+                    // Stored as the integer value of Keys; the default is Keys.None.
                     _Combination.HotKey = (Keys)Convert.ToInt32(drRow["HotKey"]);
                     _Combination.Enabled = Convert.ToBoolean(drRow["Enabled"].ToString());
                 }
@@ -311,7 +311,7 @@ namespace AlleZa
                 row["UsesAltKey"] = false;
                 row["UsesShiftKey"] = false;
                 row["UsesWinKey"] = false;
-                row["HotKey"] = 0;
+                row["HotKey"] = (int)Keys.None;
                 row["Enabled"] = false;
                 tb.Rows.Add(row);
 

@@ -159,7 +159,7 @@ namespace IVCustomInstall
 		#region InstallStuff
 
 
-		#region writeConext
+		#region writeContext
 		/// <summary>
 		/// Writes every context parameter and its value, one per line, to the given writer.
 		/// </summary>
@@ -234,7 +234,7 @@ namespace IVCustomInstall
 		{
 			try
 			{
-				// initiaize default value
+				// initialize default value
 				bool NeedReboot = true;
 
 				try
@@ -338,9 +338,9 @@ namespace IVCustomInstall
 				NewRow["UsesAltKey"]		= false;
 				NewRow["UsesShiftKey"]		= false;
 				NewRow["UsesWinKey"]		= false;
-				// 0 is Keys.None. Together with Enabled set to false, this means no unlock
-				// combination exists until the user saves one.
-				NewRow["HotKey"]			= 0;
+				// Keys.None, together with Enabled set to false, means no unlock combination
+				// exists until the user saves one.
+				NewRow["HotKey"]			= (int)Keys.None;
 				NewRow["Enabled"]			= false;
 
 				WrkTbl2.Rows.Add(NewRow);
@@ -423,7 +423,7 @@ namespace IVCustomInstall
 
 		#endregion
 
-		#region Dipose
+		#region Dispose
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing )
