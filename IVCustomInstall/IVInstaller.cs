@@ -194,15 +194,15 @@ namespace IVCustomInstall
 			{
 				string FilePath = this.Context.Parameters["DP_TargetDir"].ToString();
 
-				string Driver1 = FilePath  + @"\solfs.sys";
-				string Driver2 = FilePath  + @"\soldisk.sys";
+				string FileSystemDriver = FilePath  + @"\solfs.sys";
+				string DiskDriver = FilePath  + @"\soldisk.sys";
 
 				// flag defaults to FALSE , if actually required will be set to TRUE
 				bool NeedReboot = false; 
 
 				// for two drivers
-				SolFSDrv.SolFSStorage.InstallDrivers( Driver2,
-					Driver1,
+				SolFSDrv.SolFSStorage.InstallDrivers( DiskDriver,
+					FileSystemDriver,
 					out NeedReboot,
 					"AlleZa");  
 
@@ -296,42 +296,42 @@ namespace IVCustomInstall
 
 				// Defaults are stored as name/value string pairs. Even CleanShutdown is the string
 				// "true", not a Boolean.
-				System.Data.DataTable WrkTbl = new System.Data.DataTable("Defaults");
-				WrkTbl.Columns.Add("Default" , System.Type.GetType("System.String"));
-				WrkTbl.Columns.Add("Value" , System.Type.GetType("System.String"));
-				Config.dsOptions.Tables.Add(WrkTbl);
+				System.Data.DataTable DefaultsTbl = new System.Data.DataTable("Defaults");
+				DefaultsTbl.Columns.Add("Default" , System.Type.GetType("System.String"));
+				DefaultsTbl.Columns.Add("Value" , System.Type.GetType("System.String"));
+				Config.dsOptions.Tables.Add(DefaultsTbl);
 
-				System.Data.DataRow NewRow = WrkTbl.NewRow();
+				System.Data.DataRow NewRow = DefaultsTbl.NewRow();
 				NewRow["Default"]		= "FileName";
 				NewRow["Value"]			= "";
-				WrkTbl.Rows.Add(NewRow);
-				NewRow					= WrkTbl.NewRow();
+				DefaultsTbl.Rows.Add(NewRow);
+				NewRow					= DefaultsTbl.NewRow();
 				NewRow["Default"]		= "DriveLetter";
 				NewRow["Value"]			= "";
-				WrkTbl.Rows.Add(NewRow);
-				NewRow					= WrkTbl.NewRow();
+				DefaultsTbl.Rows.Add(NewRow);
+				NewRow					= DefaultsTbl.NewRow();
 				NewRow["Default"]		= "CleanShutdown";
 				NewRow["Value"]			= "true";
-				WrkTbl.Rows.Add(NewRow);
-				NewRow					= WrkTbl.NewRow();
+				DefaultsTbl.Rows.Add(NewRow);
+				NewRow					= DefaultsTbl.NewRow();
 				NewRow["Default"]		= "EULA";
 				NewRow["Value"]			= "";
-				WrkTbl.Rows.Add(NewRow);
+				DefaultsTbl.Rows.Add(NewRow);
 				NewRow		= null		;
-				WrkTbl		= null		;
+				DefaultsTbl		= null		;
 
 
-				System.Data.DataTable WrkTbl2 = new System.Data.DataTable("Combinations");
-				WrkTbl2.Columns.Add("KeyName"			, System.Type.GetType("System.String"));
-				WrkTbl2.Columns.Add("UsesControlKey"	, System.Type.GetType("System.Boolean"));
-				WrkTbl2.Columns.Add("UsesAltKey"		, System.Type.GetType("System.Boolean"));
-				WrkTbl2.Columns.Add("UsesShiftKey"		, System.Type.GetType("System.Boolean"));
-				WrkTbl2.Columns.Add("UsesWinKey"		, System.Type.GetType("System.Boolean"));
-				WrkTbl2.Columns.Add("HotKey"			, System.Type.GetType("System.Int32"));
-				WrkTbl2.Columns.Add("Enabled"			, System.Type.GetType("System.Boolean"));
+				System.Data.DataTable CombinationsTbl = new System.Data.DataTable("Combinations");
+				CombinationsTbl.Columns.Add("KeyName"			, System.Type.GetType("System.String"));
+				CombinationsTbl.Columns.Add("UsesControlKey"	, System.Type.GetType("System.Boolean"));
+				CombinationsTbl.Columns.Add("UsesAltKey"		, System.Type.GetType("System.Boolean"));
+				CombinationsTbl.Columns.Add("UsesShiftKey"		, System.Type.GetType("System.Boolean"));
+				CombinationsTbl.Columns.Add("UsesWinKey"		, System.Type.GetType("System.Boolean"));
+				CombinationsTbl.Columns.Add("HotKey"			, System.Type.GetType("System.Int32"));
+				CombinationsTbl.Columns.Add("Enabled"			, System.Type.GetType("System.Boolean"));
 
-				Config.dsOptions.Tables.Add(WrkTbl2);
-				NewRow						= WrkTbl2.NewRow();
+				Config.dsOptions.Tables.Add(CombinationsTbl);
+				NewRow						= CombinationsTbl.NewRow();
 				// This KeyName is the one the combination form saves under.
 				NewRow["KeyName"]			= "Combination";
 				NewRow["UsesControlKey"]	= true;
@@ -343,12 +343,12 @@ namespace IVCustomInstall
 				NewRow["HotKey"]			= (int)Keys.None;
 				NewRow["Enabled"]			= false;
 
-				WrkTbl2.Rows.Add(NewRow);
+				CombinationsTbl.Rows.Add(NewRow);
 
 				Config.Store();
 
 				NewRow		= null;
-				WrkTbl2		= null;
+				CombinationsTbl		= null;
 				Config		= null;
 
 				return TmpPath;
@@ -398,17 +398,17 @@ namespace IVCustomInstall
 				// dont need them
 				string FilePath = this.Context.Parameters["DP_TargetDir"].ToString();
 
-				string Driver1	= FilePath  + @"\solfs.sys";
-				string Driver2	= FilePath  + @"\soldisk.sys";
+				string FileSystemDriver	= FilePath  + @"\solfs.sys";
+				string DiskDriver	= FilePath  + @"\soldisk.sys";
 
-				if(File.Exists(Driver1))
+				if(File.Exists(FileSystemDriver))
 				{
-					File.Delete(Driver1);
+					File.Delete(FileSystemDriver);
 				}
 
-				if(File.Exists(Driver2))
+				if(File.Exists(DiskDriver))
 				{
-					File.Delete(Driver2);
+					File.Delete(DiskDriver);
 				}
 
 				return true;
